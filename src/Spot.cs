@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// A wall place to paint, numbered 1 to 30. While the player stands in its trigger
+/// JavaGlobal.spot is its number; a click on it then starts paint mode.
+/// </summary>
+public class Spot : MonoBehaviour {
+
+	public int number;
+
+	void OnTriggerEnter (Collider other) {
+		if(other.gameObject.tag == "Player") { JavaGlobal.spot = number; }
+	}
+
+	void OnTriggerExit (Collider other) {
+		if(other.gameObject.tag == "Player" && JavaGlobal.spot == number) { JavaGlobal.spot = 0; }
+	}
+
+	/// <summary>
+	/// Needs a collider on this object, as Blackbook's buttons do.
+	/// </summary>
+	void OnMouseDown () {
+		if(JavaGlobal.spot == number) { JavaGlobal.paintMode = true; }
+	}
+}
