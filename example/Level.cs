@@ -39,22 +39,23 @@ public static class Level {
 		Make("Corner3", b, -35, 0, -14);
 		Make("Corner4", b, 75, 0, -14);
 		Scaled(Make("Floor", b, 20, -1, 20), 130, 1, 90).tag = "Floor";
-		Scaled(Make("Wall", b, 20, 6, 57), 115, 12, 2);
-		Scaled(Make("Roof", b, 20, 14, 70), 115, 1, 30).tag = "Roof";
+		Scaled(Make("Wall", b, 20, 6, 59), 115, 12, 2);
+		Scaled(Make("Roof", b, 20, 13.5f, 70), 115, 1, 30).tag = "Roof";
 		GameObject pipe = Make("PipeBottom", b, 30, 5, 54);
 		pipe.tag = "Pipe";
-		Box(pipe, true, 1, 10, 2);
+		Box(pipe, true, 3, 10, 2);
 		guy.pipeTrigger = pipe.transform;
 		Box(Make("PipeTop", b, 30, 15, 66), true, 3, 2, 3).tag = "PipeTop";
 		Box(Make("Edge", b, 50, 14.5f, 66), true, 2, 2, 2).tag = "Edge";
 
+		block.AddComponent<Corner>();
 		HateSystem hate = block.AddComponent<HateSystem>();
 		hate.player = player;
 		hate.block = b;
-		hate.spot1 = MakeSpot(1, b, -20, 0, 55).transform;
-		hate.spot2 = MakeSpot(2, b, 60, 0, -15).transform;
-		hate.spot3 = MakeSpot(3, b, -35, 0, 20).transform;
-		hate.spot4 = MakeSpot(4, b, 76, 0, 20).transform;
+		hate.spot1 = MakeSpot(1, b, -20, 0, 54).transform;
+		hate.spot2 = MakeSpot(2, b, 60, 0, -14).transform;
+		hate.spot3 = MakeSpot(3, b, -34, 0, 20).transform;
+		hate.spot4 = MakeSpot(4, b, 75, 0, 20).transform;
 		hate.buff = Prefab(Make("Buff", null, 0, 0, 0));
 		hate.buff.AddComponent<Renderer>();
 
@@ -84,9 +85,9 @@ public static class Level {
 		Part<DSkin>("Skin", dona.transform);
 
 		Make("station02", b, 75, 0, -20);
-		Clips(Make("Train", b, 68, 0, -14), "depart").gameObject.AddComponent<Station>();
+		Clips(Make("Train", b, 61, 0, -14), "depart").gameObject.AddComponent<Station>();
 
-		GameObject hater = Make("Hater", b, 75, 0, 30);
+		GameObject hater = Make("Hater", b, -30, 0, 20);
 		hater.tag = "Hater";
 		hater.AddComponent<Rigidbody>();
 		Box(hater, false, 2.83f, 3.35f, 2.83f);
@@ -210,7 +211,7 @@ public static class Level {
 		GameObject car = Prefab(Make("CopCar02", null, 0, 0, 0));
 		car.tag = "Car";
 		// Tall, so that it reaches from the street the car stands in up to the pavement.
-		Box(car, false, 4, 14, 8);
+		Box(car, false, 12, 14, 12);
 		Sound(car, "siren");
 		Clips(car, "arrive", "depart");
 		CopCar copCar = car.AddComponent<CopCar>();

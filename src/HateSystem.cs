@@ -138,13 +138,13 @@ public class HateSystem : MonoBehaviour
 					buffing = true;
 					timer = timer + 1 * Time.deltaTime;
 					Points.points -= loss;
-					// After 10 seconds the buff ends. The next frame takes the else branch and
-					// resets the timer, and a new buff can start if the player is still over 100
-					// away.
+					// After 10 seconds the buff ends and its timer starts again; a new buff can
+					// start next frame if the player is still over 100 away.
 					if (timer > 10)
 						{
 						buffing = false;
 						placed = false;
+						timer = 0;
 						}
 					}else
 					{

@@ -39,7 +39,7 @@ namespace UnityEngine {
 		public override string ToString () { return "(" + N(x) + "," + N(y) + "," + N(z) + ")"; }
 
 		internal static string N (float f) {
-			return Math.Round(f, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+			return (Math.Round(f, 2) + 0.0).ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 

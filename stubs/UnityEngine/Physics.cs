@@ -1,11 +1,12 @@
 // Stand-in for the game engine (UnityEngine): bodies, box colliders, contacts and raycasts. Plain:
-// no real physics engine; a body moves by its velocity, boxes are upright, nothing pushes back.
+// no real physics engine; boxes are upright, a body falls by the engine's gravity and moves by its
+// velocity; on a fixed box that it stands in, it stops falling, with no bounce, and friction slows it.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	/// <summary>
-	/// A body of mass 1: a force changes the velocity by force × Time.deltaTime; no gravity.
+	/// A body of mass 1: a force changes the velocity by force × Time.deltaTime.
 	/// </summary>
 	public class Rigidbody : Component {
 		public Vector3 velocity;
@@ -85,13 +86,21 @@ namespace UnityEngine {
 		/// trigger, else collision messages, to the scripts of both objects.
 		/// </summary>
 		internal static void Step () {
+			List<BoxCollider> boxes = Boxes();
 			foreach (GameObject g in Engine.All()) {
 				Rigidbody body = g.GetComponent<Rigidbody>();
 				if (body != null && !body.isKinematic) {
+					body.velocity = body.velocity + new Vector3(0, -9.81f, 0) * Time.deltaTime;
+					if (Standing(g, boxes)) {
+						// The engine's default friction, 0.6, slows a body that stands on a box.
+						Vector3 flat = new Vector3(body.velocity.x, 0, body.velocity.z);
+						float speed = flat.magnitude, drop = 0.6f * 9.81f * Time.deltaTime;
+						flat = speed > drop ? flat * ((speed - drop) / speed) : Vector3.zero;
+						body.velocity = new Vector3(flat.x, Math.Max(0, body.velocity.y), flat.z);
+					}
 					g.transform.position = g.transform.position + body.velocity * Time.deltaTime;
 				}
 			}
-			List<BoxCollider> boxes = Boxes();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++) {
 				for (int j = i + 1; j < boxes.Count; j++) {
@@ -111,6 +120,22 @@ namespace UnityEngine {
 				}
 			}
 			touching = now;
+		}
+
+		/// <summary>
+		/// Whether a box of the object is in a fixed box (one with no body, not a trigger) whose top is
+		/// below the object's position.
+		/// </summary>
+		static bool Standing (GameObject g, List<BoxCollider> boxes) {
+			foreach (BoxCollider own in g.GetComponents<BoxCollider>()) {
+				foreach (BoxCollider box in boxes) {
+					if (!own.isTrigger && !box.isTrigger && box.GetComponent<Rigidbody>() == null && Overlap(own, box)
+						&& box.transform.position.y + box.half.y < g.transform.position.y) {
+						return true;
+					}
+				}
+			}
+			return false;
 		}
 
 		static void Contact (Collider a, Collider b, string kind) {
