@@ -226,11 +226,18 @@ public class Jobs : Play {
 		Assert.False(Pallete.on);
 		Do("pc on\nplace Player -20 0 54\nstep 2\nclick Spot1\nstep 2\npc off\nnav 0 press L3\nstep 1");
 		Assert.True(JavaGlobal.spraying);
-		Do("move 0 connect\nmove 0 accel 150\nstep 1");
+		Do("move 0 connect\nmove 0 accel 150\nstep 60");
 		Assert.True(Pressure.shake);
 		Assert.True(Can.calibrated);
+		Transform can = Find("Block01/Player/SprayCam/Can").transform;
+		Assert.Equal(can.position, Find("Block01/Player/SprayCam/Brush").transform.position);
+		Assert.Equal(10 * Vector3.Distance(can.position, Find("Block01/Player/SprayCam/Cursor").transform.position), JavaGlobal.brush, 1);
 		Do("nav 0 release L3\nplace Player 0 0 54\nnav 0 stick 127 0\nstep 3");
 		Assert.True(Get<Rigidbody>("Block01/Player").velocity.x < 0);
+		Do("place Player 30 0 54\nnav 0 stick 0 100\nstep 3");
+		float y = Find("Block01/Player").transform.position.y;
+		Do("step 10");
+		Assert.Equal(y + 0.5f, Find("Block01/Player").transform.position.y, 2);
 	}
 
 	[Fact]
