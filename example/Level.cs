@@ -85,6 +85,7 @@ public static class Level {
 		Part<DSkin>("Skin", dona.transform);
 
 		Make("station02", b, 75, 0, -20);
+		// The train stands where the rival's lap turns from face 2 to face 3.
 		Clips(Make("Train", b, 61, 0, -14), "depart").gameObject.AddComponent<Station>();
 
 		GameObject hater = Make("Hater", b, -30, 0, 20);

@@ -12,7 +12,7 @@ public static class PSMoveInput {
 	/// <summary>
 	/// Every controller disconnected, at rest.
 	/// </summary>
-	public static void Reset () {
+	internal static void Reset () {
 		for (int i = 0; i < MoveControllers.Length; i++) {
 			MoveControllers[i] = new MoveController();
 		}
