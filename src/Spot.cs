@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A wall place to paint, numbered 1 to 30. While the player stands in its trigger
-/// JavaGlobal.spot is its number; a click on it then starts paint mode.
+/// JavaGlobal.spot is its number; a click on it, or L3 on a navigation controller, then starts
+/// paint mode.
 /// </summary>
 public class Spot : MonoBehaviour {
 
@@ -21,5 +22,22 @@ public class Spot : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown () {
 		if(JavaGlobal.spot == number) { JavaGlobal.paintMode = true; }
+	}
+
+	void Update () {
+		if(JavaGlobal.pc==false && JavaGlobal.spot == number)
+		{
+			for(int i=0;i<7;i++)
+			{
+				NavController nctrl = PSMoveInput.NavControllers[i];
+
+				if (nctrl.Connected)
+				{
+					NavData ndata = nctrl.Data;
+
+					if(ndata.GetButtonsDown(NavButton.L3)){ JavaGlobal.paintMode = true; }
+				}
+			}
+		}
 	}
 }

@@ -224,7 +224,9 @@ public class Jobs : Play {
 		Assert.Equal(2, JavaGlobal.color);
 		Do("nav 0 stick 0 100\nstep 1\nnav 0 press L3\nstep 1\nnav 0 release L3\nnav 0 stick 0 0\nstep 1");
 		Assert.False(Pallete.on);
-		Do("pc on\nplace Player -20 0 54\nstep 2\nclick Spot1\nstep 2\npc off\nnav 0 press L3\nstep 1");
+		Do("place Player -20 0 54\nstep 2\nnav 0 press L3\nstep 1\nnav 0 release L3\nstep 2");
+		Assert.True(JavaGlobal.paintMode);
+		Do("nav 0 press L3\nstep 1");
 		Assert.True(JavaGlobal.spraying);
 		Do("move 0 connect\nmove 0 accel 150\nstep 60");
 		Assert.True(Pressure.shake);
