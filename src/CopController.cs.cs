@@ -8,7 +8,7 @@ using System.Collections;
 public class CopController : MonoBehaviour {
 	public GameObject player;
 	public GameObject car;
-	public static bool running;
+	public bool running;
 	private float playerDistance = 50f;
 	private float hopSpeed = 20f;
 	public float runSpeed = 100f;
@@ -46,6 +46,8 @@ public class CopController : MonoBehaviour {
 	private float min;
 	private int side;
 	private int carside;
+	// Set once this officer has left at the car, so the count drops once before the removal.
+	private bool left;
 	// Use this for initialization
 	void Start () {
 		running = false;
@@ -470,9 +472,10 @@ public class CopController : MonoBehaviour {
 			CopCar.manhunt = false;
 			Application.LoadLevel(1);
 		}
-		if (goBack) {
+		if (goBack && !left) {
 		if (other.gameObject.tag == "Car") {
 		CopCar.CopCount--;
+		left = true;
 		Destroy (gameObject);
 			}	
 		}
@@ -481,9 +484,10 @@ public class CopController : MonoBehaviour {
 	/// Covers an officer that was already touching the car when goBack became true.
 	/// </summary>
 	void OnCollisionStay (Collision other){
-		if (goBack) {
+		if (goBack && !left) {
 		if (other.gameObject.tag == "Car") {
 		CopCar.CopCount--;
+		left = true;
 		Destroy (gameObject);
 			}	
 		}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using UI = UnityEngine.UI;
@@ -15,6 +16,19 @@ public class Rules : Play {
 			Do("place LandLady01 75 0 49\nstep " + System.Math.Min(frames, 400));
 		}
 		Do("release mouse0\nstep 1");
+	}
+
+	/// <summary>
+	/// The officers in the level.
+	/// </summary>
+	static List<CopController> Cops () {
+		List<CopController> cops = new List<CopController>();
+		foreach (GameObject g in Engine.All()) {
+			if (g.GetComponent<CopController>() != null) {
+				cops.Add(g.GetComponent<CopController>());
+			}
+		}
+		return cops;
 	}
 
 	[Fact]
@@ -94,7 +108,19 @@ public class Rules : Play {
 		LeaveCreator();
 		Do("place Player -20 0 54\nstep 2\nclick Spot1\nstep 2\npress mouse0\nstep 10\nplace LandLady01 -10 0 49\nstep 1\nrelease mouse0\nstep 300");
 		Assert.NotNull(Find("Block01/Cops/CopCar02(Clone)"));
-		Do("place Player 60 14.05 66\nstep 300");
+		while (Cops().Count < 2) {
+			Do("step 1");
+		}
+		// One officer in range chases; the other, out of range, walks back to the car alone.
+		Do("place Player 60 14.05 66");
+		Cops()[0].transform.position = new Vector3(45, 0, 54);
+		Cops()[1].transform.position = new Vector3(10, 0, 54);
+		Do("step 25");
+		Assert.True(Cops()[0].running);
+		Assert.False(Cops()[1].running);
+		Assert.True(Cops()[1].transform.position.x < 10);
+		Cops()[0].transform.position = new Vector3(10, 0, 54);
+		Do("step 150");
 		Assert.Equal(0, CopCar.CopCount);
 		Assert.Contains("depart", Get<Animation>("Block01/Cops/CopCar02(Clone)").Playing);
 		Do("step 200");
@@ -112,7 +138,7 @@ public class Rules : Play {
 		Assert.True(CopCar.manhunt);
 		Assert.Equal("manhunt", Get<UI.Image>("HUD/Danger").sprite.name);
 		Do("place Player 60 14.05 66\nstep 220");
-		Assert.True(CopController.running);
+		Assert.All(Cops(), cop => Assert.True(cop.running));
 	}
 
 	[Fact]
