@@ -78,14 +78,14 @@ public class Stamina : MonoBehaviour {
 			staminaFLT = stamina/100f;
 			circle.fillAmount = staminaFLT;}
 
-		// circle is set only when bar is true, so these lines need bar to be set.
-		if(!paintMode)
+		// circle is set only when bar is true, so only the ring is shown or hidden by paint mode.
+		if(bar && !paintMode)
 		{
 			if(JavaGlobal.paintMode==true){  circle.enabled = false; }
 			else{circle.enabled = true;}
 		}
 
-		if(paintMode)
+		if(bar && paintMode)
 		{
 			if(JavaGlobal.paintMode==true){ circle.enabled = true; }
 			else{circle.enabled = false;}

@@ -104,6 +104,17 @@ public class Rules : Play {
 	}
 
 	[Fact]
+	public void StaminaWithoutTheBarShowsItAsText () {
+		Do("step 1");
+		GameObject shown = new GameObject("StaminaText");
+		shown.AddComponent<UI.Text>();
+		shown.AddComponent<Stamina>();
+		Do("step 2");
+		Assert.Equal("100", shown.GetComponent<UI.Text>().text);
+		Assert.DoesNotContain("Stamina.Update", output.ToString());
+	}
+
+	[Fact]
 	public void CopsOutOfRangeWalkBackAndTheCarLeaves () {
 		LeaveCreator();
 		Do("place Player -20 0 54\nstep 2\nclick Spot1\nstep 2\npress mouse0\nstep 10\nplace LandLady01 -10 0 49\nstep 1\nrelease mouse0\nstep 300");
