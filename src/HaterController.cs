@@ -47,8 +47,8 @@ public class HaterController : MonoBehaviour
     bool hurt;
 
     /// <summary>
-    /// Set once the knockdown ends; from then on the tagger keeps running until side 3 and leaves
-    /// by train.
+    /// Set once the knockdown ends; from then on the tagger keeps running its laps until it comes
+    /// within 20 of the train on side 3, and leaves by it.
     /// </summary>
     public static bool station;
 
@@ -179,9 +179,8 @@ public class HaterController : MonoBehaviour
                 chase = false;
             }
 
-            // && binds tighter than ||, so this is near-player OR (station and not yet on the last
-            // leg).
-            if (distance < playerDistance || station && side != 3)
+            // Near the player, or fleeing for the train after the knockdown.
+            if (distance < playerDistance || station)
             {
                 running = true;
                 chase = true;
@@ -255,7 +254,7 @@ public class HaterController : MonoBehaviour
                 // over it.
                 if (Physics.Raycast(transform.position, transform.forward, out bounce, 6f))
                 {
-                    Debug.DrawLine(transform.position, transform.forward, Color.red);
+                    Debug.DrawLine(transform.position, bounce.point, Color.red);
 
                     if (bounce.transform.tag == "Player" || bounce.transform.tag == "Cop")
                     {

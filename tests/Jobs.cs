@@ -197,9 +197,13 @@ public class Jobs : Play {
 		float points = Points.points;
 		Do("step 10");
 		Assert.True(Points.points < points - 9);
+		// Over 100 away, a buff ends after 10 s and one new buff follows.
+		Do("place Player 75 14.05 84\nstep 510\nshow Block01/Spot1");
+		Assert.Equal(2, output.ToString().Split("Buff(Clone)").Length - 1);
 		Do("place Player -20 2.6 54\nstep 1\nplace Player 20 14.05 66\nstep 2");
 		Assert.Contains("hit", Get<Animation>("Block01/Hater").Playing);
-		Do("step 1000");
+		// The train away from the lap's turn: the tagger still runs to it.
+		Do("place Train 75 0 -20\nstep 1000");
 		Assert.Null(Find("Block01/Hater"));
 		Assert.Contains("depart", Get<Animation>("Block01/Train").Playing);
 	}
