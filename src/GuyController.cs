@@ -14,6 +14,9 @@ public class GuyController : MonoBehaviour {
 	private Quaternion rotation;
 	private bool isGrounded;
 	private bool jumped;
+	// A jump press (Jump, or a mouse button with the controllers) seen by Update, kept until the
+	// next physics step uses it.
+	private bool jumpDown;
 	private float heldX;
 	private int held;
 	public static bool climbing;
@@ -100,7 +103,7 @@ public class GuyController : MonoBehaviour {
 						move.z += 3;
 					transform.position = move;
 				}
-				if(Input.GetButtonDown("Jump")){
+				if(jumpDown){
 				if(moved){
 					move.y += 3;
 					if(train)
@@ -255,7 +258,7 @@ public class GuyController : MonoBehaviour {
 					transform.position = move;
 					moved = true;
 				}
-				if(Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1)){
+				if(jumpDown){
 				if(moved){
 					move.y += 3;
 					if(train)
@@ -397,6 +400,8 @@ public class GuyController : MonoBehaviour {
 		if (createACharacter) {
 			transform.eulerAngles = new Vector3 (0f, 130f, 0f);
 		} else {	
+			if (JavaGlobal.pc ? Input.GetButtonDown ("Jump") : Input.GetMouseButtonDown (0) || Input.GetMouseButtonDown (1))
+				jumpDown = true;
 			// Flips Corner.side when the character passes a corner in local space; each side
 			// watches the two limits that lead to its neighbours.
 			if (Corner.side == 0) {
@@ -450,7 +455,7 @@ public class GuyController : MonoBehaviour {
 			GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, -400, GetComponent<Rigidbody>().velocity.z);
 		}
 		if(JavaGlobal.pc){
-		if ((Input.GetButtonDown("Jump") && canJump && isGrounded) && !JavaGlobal.paintMode)
+		if ((jumpDown && canJump && isGrounded) && !JavaGlobal.paintMode)
 		{
 			if(isGrounded){
 				GetComponent<Rigidbody>().AddForce(0, jump, 0);
@@ -472,7 +477,7 @@ public class GuyController : MonoBehaviour {
 			held = 0;
 			timer = 0;
 		}}else{
-			if (((Input.GetMouseButtonDown(0) && canJump && isGrounded)||(Input.GetMouseButtonDown(1) && canJump && isGrounded))){
+			if (jumpDown && canJump && isGrounded){
 			if(isGrounded){
 				GetComponent<Rigidbody>().AddForce(0, jump, 0);
 				isGrounded = false;
@@ -494,6 +499,7 @@ public class GuyController : MonoBehaviour {
 			timer = 0;
 		}
 		}
+		jumpDown = false;
 		if(isGrounded){
 			held = heldDown;
 		}else{

@@ -74,7 +74,8 @@ public class Jobs : Play {
 		Assert.Equal(-34, Find("Block01/Player").transform.position.x, 0);
 		Do("axis Horizontal 0\nstep 1");
 		Assert.Contains("idle", Get<Animation>("Block01/Player").Playing);
-		Do("press Jump\nstep 1");
+		// Update sees the press and the next physics step jumps.
+		Do("press Jump\nstep 2");
 		Assert.True(body.velocity.y > 20);
 		Do("step 1");
 		Assert.Contains("jump", Get<Animation>("Block01/Player").Playing);
