@@ -24,8 +24,9 @@ public class Pallete : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-			// Any mouse click clears on before the toggle checks below, so on a PC a click that
-			// opens the palette is cancelled here next frame.
+			// Any mouse click clears on; a palette that was open when the frame began is not
+			// opened again below by the same click or press.
+			bool open = on;
 			if(Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
 			{ 	on = false; }
 
@@ -61,7 +62,7 @@ public class Pallete : MonoBehaviour {
         	{ FadeOUT(); } else { FadeIN();
 		
 			// The palette can only be switched on while it is fading in or visible.
-			if(on==false)
+			if(on==false && open==false)
 			{
 				if(JavaGlobal.pc==true)
 				{
