@@ -24,9 +24,8 @@ public class PressureFollow : MonoBehaviour {
 		// dry.
 		if(Pressure.count==0){ 
 			if(shake){transform.Rotate(new Vector3(0,0,2));} else {transform.Rotate(new Vector3(0,0,-2));}
-			// eulerAngles.z is 0 to 360, so "< -10" never holds; negative tilt reads near 350 and
-			// flips direction at once.
-			if(transform.eulerAngles.z>10 | transform.eulerAngles.z<-10){shake=!shake;}
+			// eulerAngles.z is 0 to 360, so a tilt past -10 reads below 350.
+			if(transform.eulerAngles.z>10 & transform.eulerAngles.z<350){shake=!shake;}
 		} else {transform.rotation = Quaternion.identity;}
 		
 		if(JavaGlobal.paintMode==true)
