@@ -119,9 +119,10 @@ public class Rules : Play {
 		LeaveCreator();
 		Do("place Player -20 0 54\nstep 2\nclick Spot1\nstep 2\npress mouse0\nstep 10\nplace LandLady01 -10 0 49\nstep 1\nrelease mouse0\nstep 300");
 		Assert.NotNull(Find("Block01/Cops/CopCar02(Clone)"));
-		while (Cops().Count < 2) {
+		for (int i = 0; i < 300 && Cops().Count < 2; i++) {
 			Do("step 1");
 		}
+		Assert.Equal(2, Cops().Count);
 		// One officer in range chases; the other, out of range, walks back to the car alone.
 		Do("place Player 60 14.05 66");
 		Cops()[0].transform.position = new Vector3(45, 0, 54);
