@@ -98,10 +98,10 @@ public class DonaController : MonoBehaviour {
 	
 		float distance=Vector3.Distance(transform.position, player.transform.position);
 		
-		float side1 = Vector3.Distance(transform.position,Corner1.transform.position); 
-		float side2 = Vector3.Distance(transform.position,Corner2.transform.position); 
-		float side3 = Vector3.Distance(transform.position,Corner3.transform.position); 
-		float side4 = Vector3.Distance(transform.position,Corner4.transform.position); 
+		float distance1 = Vector3.Distance(transform.position,Corner1.transform.position); 
+		float distance2 = Vector3.Distance(transform.position,Corner2.transform.position); 
+		float distance3 = Vector3.Distance(transform.position,Corner3.transform.position); 
+		float distance4 = Vector3.Distance(transform.position,Corner4.transform.position); 
 		float trainDist = Vector3.Distance(transform.position, Train.transform.position); 
 
 		
@@ -146,7 +146,7 @@ public class DonaController : MonoBehaviour {
 						targetRotation = Quaternion.LookRotation(Corner1.transform.position - transform.position);
 						// Corners count as reached within 15 units; a smaller radius could let the
 						// actor overshoot and never switch legs.
-						if(side1<15){
+						if(distance1<15){
 							left=false;
 						}
 					}
@@ -154,7 +154,7 @@ public class DonaController : MonoBehaviour {
 					
 						transform.localPosition = new Vector3(-30,transform.localPosition.y,transform.localPosition.z);
 						targetRotation = Quaternion.LookRotation(Corner2.transform.position - transform.position);
-						if(side2<15){
+						if(distance2<15){
 							side=0;
 						}
 					}
@@ -162,7 +162,7 @@ public class DonaController : MonoBehaviour {
 					
 						transform.localPosition = new Vector3(transform.localPosition.x,transform.localPosition.y,-12);
 						targetRotation = Quaternion.LookRotation(Corner3.transform.position - transform.position);
-						if(side3<15){
+						if(distance3<15){
 							side=1;
 						}
 					}
@@ -173,7 +173,7 @@ public class DonaController : MonoBehaviour {
 					if(side==0){
 						transform.localPosition = new Vector3(transform.localPosition.x,transform.localPosition.y,49);
 						targetRotation = Quaternion.LookRotation(Corner2.transform.position - transform.position);
-						if(side2<15){
+						if(distance2<15){
 							side=1;
 						}
 					}
@@ -181,7 +181,7 @@ public class DonaController : MonoBehaviour {
 					
 						transform.localPosition = new Vector3(-30,transform.localPosition.y,transform.localPosition.z);
 						targetRotation = Quaternion.LookRotation(Corner3.transform.position - transform.position);
-						if(side3<15){
+						if(distance3<15){
 							side=2;
 						}
 					}
@@ -189,7 +189,7 @@ public class DonaController : MonoBehaviour {
 					
 						transform.localPosition = new Vector3(transform.localPosition.x,transform.localPosition.y,-12);
 						targetRotation = Quaternion.LookRotation(Corner4.transform.position - transform.position);
-						if(side4<15){
+						if(distance4<15){
 				
 							left=true;
 						}

@@ -76,7 +76,7 @@ public class HaterController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Overwritten three lines below by Corner.side, so only that value survives Start.
+        // Overwritten below by Corner.side, so only that value survives Start.
         side = 0;
         startMax = maxSpeed;
 
@@ -163,12 +163,12 @@ public class HaterController : MonoBehaviour
         // Find the distance between them
         float distance = Vector3.Distance(transform.position, player.transform.position);
 
-        float side1 = Vector3.Distance(transform.position, Corner1.transform.position);
-        float side2 = Vector3.Distance(transform.position, Corner2.transform.position);
-        float side3 = Vector3.Distance(transform.position, Corner3.transform.position);
-        float side4 = Vector3.Distance(transform.position, Corner4.transform.position);
+        float distance1 = Vector3.Distance(transform.position, Corner1.transform.position);
+        float distance2 = Vector3.Distance(transform.position, Corner2.transform.position);
+        float distance3 = Vector3.Distance(transform.position, Corner3.transform.position);
+        float distance4 = Vector3.Distance(transform.position, Corner4.transform.position);
 
-        float train = Vector3.Distance(transform.position, Train.transform.position);
+        float trainDist = Vector3.Distance(transform.position, Train.transform.position);
 
 
         if (!hurt)
@@ -271,7 +271,7 @@ public class HaterController : MonoBehaviour
                     targetRotation = Quaternion.LookRotation(Corner2.transform.position - transform.position);
                     // The sides are checked in order without else, so reaching a corner switches
                     // to the next leg in the same step.
-                    if (side2 < 15)
+                    if (distance2 < 15)
                     {
                         side = 1;
                     }
@@ -281,7 +281,7 @@ public class HaterController : MonoBehaviour
                 {
                     transform.localPosition = new Vector3(-34, transform.localPosition.y, transform.localPosition.z);
                     targetRotation = Quaternion.LookRotation(Corner3.transform.position - transform.position);
-                    if (side3 < 15)
+                    if (distance3 < 15)
                     {
                         side = 2;
                     }
@@ -292,7 +292,7 @@ public class HaterController : MonoBehaviour
                 {
                     transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -14);
                     targetRotation = Quaternion.LookRotation(Corner4.transform.position - transform.position);
-                    if (side4 < 15)
+                    if (distance4 < 15)
                     {
                         side = 3;
                     }
@@ -303,12 +303,12 @@ public class HaterController : MonoBehaviour
                 {
                     // Once station is set, leg 3 turns toward the train if within 20 units; under
                     // 3 units it tells Station and destroys itself.
-                    if (station && train < 20)
+                    if (station && trainDist < 20)
                     {
                         targetRotation = Quaternion.LookRotation(Train.transform.position - transform.position);
 
                         //delete
-                        if (train < 3)
+                        if (trainDist < 3)
                         {
                             Station.train = true;
                             Destroy(this.gameObject);
@@ -319,7 +319,7 @@ public class HaterController : MonoBehaviour
                     {
                         transform.localPosition = new Vector3(75, transform.localPosition.y, transform.localPosition.z);
                         targetRotation = Quaternion.LookRotation(Corner1.transform.position - transform.position);
-                        if (side1 < 15)
+                        if (distance1 < 15)
                         {
                             side = 0;
                         }
