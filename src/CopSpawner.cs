@@ -25,10 +25,10 @@ public class CopSpawner : MonoBehaviour {
 		}
 		else if (!instant) {
 			// The car is parented to the spawn point and placed at a fixed local offset from it.
-			GameObject map = Instantiate (Cops, transform.position, Quaternion.identity) as GameObject;
-			map.transform.parent = transform;
-			map.transform.localPosition = new Vector3(-5f, -.33f, 12);
-			map.transform.eulerAngles = new Vector3(0f, -90, 0f);
+			GameObject car = Instantiate (Cops, transform.position, Quaternion.identity) as GameObject;
+			car.transform.parent = transform;
+			car.transform.localPosition = new Vector3(-5f, -.33f, 12);
+			car.transform.eulerAngles = new Vector3(0f, -90, 0f);
 			// Instant blocks a second car being created while spawned stays true.
 			instant = true;
 		}

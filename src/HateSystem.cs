@@ -490,10 +490,10 @@ public class HateSystem : MonoBehaviour
 						// A new buff object is made each time. It is parented to the spot and set
 						// at local y 0.1 with a fixed rotation, and the rival is moved onto the
 						// spot.
-						GameObject Duffle = Instantiate(buff, spot1.position, spot1.rotation) as GameObject;
-						Duffle.transform.parent = spot1;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot1.position, spot1.rotation) as GameObject;
+						mark.transform.parent = spot1;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot1.position;
 						hater.transform.rotation = spot1.rotation;
@@ -506,10 +506,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot2.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot2.position, spot2.rotation) as GameObject;
-						Duffle.transform.parent = spot2;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot2.position, spot2.rotation) as GameObject;
+						mark.transform.parent = spot2;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot2.position;
 						hater.transform.rotation = spot2.rotation;
@@ -522,10 +522,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot3.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot3.position, spot3.rotation) as GameObject;
-						Duffle.transform.parent = spot3;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot3.position, spot3.rotation) as GameObject;
+						mark.transform.parent = spot3;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot3.position;
 						hater.transform.rotation = spot3.rotation;
@@ -538,10 +538,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot4.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot4.position, spot4.rotation) as GameObject;
-						Duffle.transform.parent = spot4;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot4.position, spot4.rotation) as GameObject;
+						mark.transform.parent = spot4;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot4.position;
 						hater.transform.rotation = spot4.rotation;
@@ -554,10 +554,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot5.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot5.position, spot5.rotation) as GameObject;
-						Duffle.transform.parent = spot5;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot5.position, spot5.rotation) as GameObject;
+						mark.transform.parent = spot5;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot5.position;
 						hater.transform.rotation = spot5.rotation;
@@ -570,10 +570,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot6.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot6.position, spot6.rotation) as GameObject;
-						Duffle.transform.parent = spot6;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot6.position, spot6.rotation) as GameObject;
+						mark.transform.parent = spot6;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot6.position;
 						hater.transform.rotation = spot6.rotation;
@@ -586,10 +586,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot7.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot7.position, spot7.rotation) as GameObject;
-						Duffle.transform.parent = spot7;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot7.position, spot7.rotation) as GameObject;
+						mark.transform.parent = spot7;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot7.position;
 						hater.transform.rotation = spot7.rotation;
@@ -602,10 +602,10 @@ public class HateSystem : MonoBehaviour
 					float distance = Vector3.Distance(spot8.position, player.transform.position);
 					if(distance > 50 && !placed)
 						{
-						GameObject Duffle = Instantiate(buff, spot8.position, spot8.rotation) as GameObject;
-						Duffle.transform.parent = spot8;
-						Duffle.transform.localPosition = new Vector3(Duffle.transform.localPosition.x, .1f, Duffle.transform.localPosition.z);
-						Duffle.transform.localEulerAngles = new Vector3(90, 180, 0);
+						GameObject mark = Instantiate(buff, spot8.position, spot8.rotation) as GameObject;
+						mark.transform.parent = spot8;
+						mark.transform.localPosition = new Vector3(mark.transform.localPosition.x, .1f, mark.transform.localPosition.z);
+						mark.transform.localEulerAngles = new Vector3(90, 180, 0);
 						HaterController.side = 0;
 						hater.transform.position = spot8.position;
 						hater.transform.rotation = spot8.rotation;
