@@ -49,12 +49,9 @@ public class Timer : MonoBehaviour {
 		{
 		float distCol = Vector3.Distance(dona.position,player.position);
 		
-		float color = 1f;
 		// Green and blue grow by distance/100, so at 100 or more from dona the ring turns white
 		// and nearer it goes red.
-		float color2 = (distCol/100f);
-		float color3 = (distCol/100f);
-		circle.color = new Color(color,color2,color3,1);
+		circle.color = new Color(1f,distCol/100f,distCol/100f,1);
 		}
 
 		// In a hot box the ring is shown full.
