@@ -37,7 +37,7 @@ public class CameraSwitch : MonoBehaviour
             }
             else
             {
-                // On other platforms any mouse click leaves paint mode.
+                // With the controllers any mouse click leaves paint mode.
                 if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
                 {
                     JavaGlobal.paintMode = false;
