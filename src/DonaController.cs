@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Patrol guard that walks a loop of corners and raises Police.hotBox when the player comes within
+/// The landlady: walks a loop of corners and raises Police.hotBox when the player comes within
 /// playerDistance.
 /// </summary>
 public class DonaController : MonoBehaviour {
