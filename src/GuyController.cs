@@ -17,6 +17,10 @@ public class GuyController : MonoBehaviour {
 	// A jump press (Jump, or a mouse button with the controllers) seen by Update, kept until the
 	// next physics step uses it.
 	private bool jumpDown;
+	// Whether the last physics step could have jumped: not kinematic, and on PC not in paint mode.
+	// A press that closes the bag or leaves paint mode was made while it could not, and makes no
+	// jump on the next step either.
+	private bool jumpFree;
 	private float heldX;
 	private int held;
 	public static bool climbing;
@@ -455,7 +459,7 @@ public class GuyController : MonoBehaviour {
 			GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, -400, GetComponent<Rigidbody>().velocity.z);
 		}
 		if(JavaGlobal.pc){
-		if ((jumpDown && canJump && isGrounded) && !JavaGlobal.paintMode)
+		if ((jumpDown && jumpFree && canJump && isGrounded) && !JavaGlobal.paintMode)
 		{
 			if(isGrounded){
 				GetComponent<Rigidbody>().AddForce(0, jump, 0);
@@ -477,7 +481,7 @@ public class GuyController : MonoBehaviour {
 			held = 0;
 			timer = 0;
 		}}else{
-			if (jumpDown && canJump && isGrounded){
+			if (jumpDown && jumpFree && canJump && isGrounded){
 			if(isGrounded){
 				GetComponent<Rigidbody>().AddForce(0, jump, 0);
 				isGrounded = false;
@@ -500,6 +504,7 @@ public class GuyController : MonoBehaviour {
 		}
 		}
 		jumpDown = false;
+		jumpFree = !GetComponent<Rigidbody>().isKinematic && !(JavaGlobal.pc && JavaGlobal.paintMode);
 		if(isGrounded){
 			held = heldDown;
 		}else{

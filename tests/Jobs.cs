@@ -120,6 +120,10 @@ public class Jobs : Play {
 		Do("press Jump\nstep 1\nrelease Jump\nstep 1");
 		Assert.False(Pallete.on);
 		Assert.True(Get<Camera>("Camera").enabled);
+		// The Jump that closes the bag makes no jump.
+		Do("step 6");
+		Assert.True(Find("Block01/Player").transform.position.y < 0.5f);
+		Assert.DoesNotContain("jump", Get<Animation>("Block01/Player").Playing);
 	}
 
 	[Fact]
@@ -147,6 +151,10 @@ public class Jobs : Play {
 		Assert.True(Get<UI.Image>("HUD/Blackbook").enabled);
 		Do("press Jump\nstep 1\nrelease Jump\nstep 1");
 		Assert.False(JavaGlobal.paintMode);
+		// The Jump that leaves paint mode makes no jump.
+		Do("step 6");
+		Assert.True(Find("Block01/Player").transform.position.y < 0.5f);
+		Assert.DoesNotContain("jump", Get<Animation>("Block01/Player").Playing);
 		Do("click Spot1\nstep 2");
 		Assert.True(JavaGlobal.paintMode);
 		Do("place Player 0 0 54\nstep 2");
